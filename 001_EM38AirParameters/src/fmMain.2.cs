@@ -184,9 +184,9 @@ namespace EM38Air_Parameters
             deviceSetting = (_tagDeviceInfo)RawDeserializeEx(ddd, typeof(_tagDeviceInfo));
 
             string[] sp = tbxIP.Text.Split('.');
-            // Only the part count is checked. Non-numeric parts make Convert throw, which is not
-            // caught here, and values such as 300 are cast to byte and wrap, 300 giving 44.
-            if (sp.Length == 4)
+            // Each address needs four parts that each parse as a byte (0-255); any other text,
+            // such as a part of 300, shows the error and nothing is written.
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.IP[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.IP[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -200,7 +200,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxNetMask.Text.Split('.');
-            if ( sp.Length == 4 )
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.NetMask[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.NetMask[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -214,7 +214,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxGateway.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.Gateway[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.Gateway[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -228,7 +228,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxDNS.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.DNS[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.DNS[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -251,7 +251,7 @@ namespace EM38Air_Parameters
             deviceSetting.AP_SSID = tbxAPSSID.Text;
             deviceSetting.AP_Password = tbxAPPassword.Text;
             sp = tbxAPIP.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_IP[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_IP[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -265,7 +265,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxAPNetMask.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_NetMask[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_NetMask[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -279,7 +279,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxAPGateway.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_Gateway[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_Gateway[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -345,7 +345,7 @@ namespace EM38Air_Parameters
             deviceSetting = (_tagDeviceInfo)RawDeserializeEx(ddd, typeof(_tagDeviceInfo));
 
             string[] sp = tbxIP.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.IP[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.IP[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -359,7 +359,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxNetMask.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.NetMask[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.NetMask[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -373,7 +373,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxGateway.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.Gateway[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.Gateway[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -387,7 +387,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxDNS.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.DNS[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.DNS[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -410,7 +410,7 @@ namespace EM38Air_Parameters
             deviceSetting.AP_SSID = tbxAPSSID.Text;
             deviceSetting.AP_Password = tbxAPPassword.Text;
             sp = tbxAPIP.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_IP[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_IP[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -424,7 +424,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxAPNetMask.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_NetMask[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_NetMask[1] = (byte)(Convert.ToInt16(sp[1]));
@@ -438,7 +438,7 @@ namespace EM38Air_Parameters
                 return;
             }
             sp = tbxAPGateway.Text.Split('.');
-            if (sp.Length == 4)
+            if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
             {
                 deviceSetting.AP_Gateway[0] = (byte)(Convert.ToInt16(sp[0]));
                 deviceSetting.AP_Gateway[1] = (byte)(Convert.ToInt16(sp[1]));
