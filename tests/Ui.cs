@@ -15,9 +15,11 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        public static object Call(object form, string handler)
+        /// <summary>Calls a private method; an event handler gets the form as sender and empty event args.</summary>
+        public static object Call(object form, string method)
         {
-            return form.GetType().GetMethod(handler, All).Invoke(form, new object[] { form, EventArgs.Empty });
+            MethodInfo called = form.GetType().GetMethod(method, All);
+            return called.Invoke(form, called.GetParameters().Length == 0 ? null : new object[] { form, EventArgs.Empty });
         }
 
         public static T Get<T>(object form, string field)
