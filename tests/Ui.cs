@@ -32,10 +32,11 @@ namespace Tests
         public static void SetText(object form, string box, string text) { Get<Control>(form, box).Text = text; }
 
         /// <summary>
-        /// Runs the action while a Timer reads and closes every message box that opens, and answers a
-        /// file dialog with fileName (or cancels it when none is given); returns the messages in order.
+        /// Runs the action while a Timer reads and closes every message box that opens, answers a file
+        /// dialog with fileName (or cancels it when none is given) and hands any other modal form to
+        /// onDialog; returns the messages in order.
         /// </summary>
-        public static List<string> Run(Action action, string fileName = null)
+        public static List<string> Run(Action action, string fileName = null, Action<Form> onDialog = null)
         {
             var messages = new List<string>();
             var timer = new Timer { Interval = 50 };
@@ -57,6 +58,8 @@ namespace Tests
                         Button open = Controls(box).OfType<Button>().First(b => b.Text == "Open");
                         box.BeginInvoke((Action)open.PerformClick);
                     }
+                    else if (box.Modal && onDialog != null)
+                        onDialog(box);
                 }
             };
             timer.Start();
@@ -91,7 +94,7 @@ namespace Tests
             Directory.SetCurrentDirectory(Folder);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Directory.SetCurrentDirectory(previous);
         }
