@@ -32,10 +32,7 @@ namespace Tests
 
         FileUploader Started()
         {
-            File.WriteAllText("EM-38Air.0409", settings);
-            var form = new FileUploader();
-            form.Show();
-            return form;
+            return UploaderTests.Started(settings);
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace Tests
         const string Settings = "; kept\n[Field_Name]\nTitle=Probe Uploader\n\n[Parameters]\nIP=10.9.8.7\nPort=6001\nUserName=probe\nPassword=secret\nOverwrite=0\n";
 
         /// <summary>Shows the uploader as the program does, with the settings file in the working folder.</summary>
-        static FileUploader Started(string settings = Settings)
+        internal static FileUploader Started(string settings = Settings)
         {
             File.WriteAllText("EM-38Air.0409", settings);
             var form = new FileUploader();
