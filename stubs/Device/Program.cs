@@ -1,4 +1,4 @@
-// Stand-in for the EM-38 Air device, which these machines lack: it plays the device's side of the
+// Stand-in for the device, which these machines lack: it plays the device's side of the
 // uploader's TCP protocol on 127.0.0.1 and keeps the files it receives in a folder in place of the
 // SD card. It is not the device's firmware.
 //
