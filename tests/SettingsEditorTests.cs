@@ -93,7 +93,9 @@ namespace Tests
         {
             Ui.Run(() => Ui.Call(Form(Values), "btnSaveToSD_Click"));
             var form = Form(Factory);
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "btnRead_Click")));
+            // Another program that has the file open for reading does not stop the read.
+            using (new FileStream("DEVICE.INI", FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "btnRead_Click")));
             Assert.Equal(Values, Read(form));
 
             Ui.Call(form, "btnDefault_Click");
@@ -115,14 +117,16 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("btnSaveToSD_Click", "10.1.2")]
-        [InlineData("btnSaveToSD_Click", "10.1.2.300")]
-        [InlineData("btnSaveToHDD_Click", "10.1.2.300")]
-        public void An_address_that_is_not_four_bytes_is_refused_and_nothing_is_written(string handler, string ip)
+        [InlineData("btnSaveToSD_Click", "tbxIP", "10.1.2", "IP Error ")]
+        [InlineData("btnSaveToSD_Click", "tbxIP", "10.1.2.300", "IP Error ")]
+        [InlineData("btnSaveToHDD_Click", "tbxIP", "10.1.2.300", "IP Error ")]
+        [InlineData("btnSaveToSD_Click", "tbxTCPCommandPort", "x", "TCP Command Port Error ")]
+        [InlineData("btnSaveToHDD_Click", "tbxGMTOffset", "", "GMT Offset Error ")]
+        public void A_box_that_does_not_hold_its_value_is_refused_and_nothing_is_written(string handler, string box, string text, string error)
         {
             var form = Form(Values);
-            Ui.SetText(form, "tbxIP", ip);
-            Assert.Equal(new[] { "IP Error " + ip }, Ui.Run(() => Ui.Call(form, handler), Path.Combine(Folder, "DEVICE.INI")));
+            Ui.SetText(form, box, text);
+            Assert.Equal(new[] { error + text }, Ui.Run(() => Ui.Call(form, handler), Path.Combine(Folder, "DEVICE.INI")));
             Assert.Empty(Directory.GetFiles(Folder));
         }
     }

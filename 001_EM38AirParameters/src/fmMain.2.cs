@@ -59,7 +59,7 @@ namespace EM38Air_Parameters
 
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.Open(Temp, FileMode.Open)))
+                using (BinaryReader reader = new BinaryReader(File.Open(Temp, FileMode.Open, FileAccess.Read, FileShare.Read)))
                 {
                     // Reads at most one record's worth of bytes; a longer file has its tail
                     // ignored.
@@ -293,12 +293,32 @@ namespace EM38Air_Parameters
                 return;
             }
 
-            // Empty or non-numeric text in these boxes throws out of the handler before any file
-            // is written.
-            deviceSetting.GMT_Offset = Convert.ToInt32(tbxGMTOffset.Text);
-            deviceSetting.Daylight_Saving = Convert.ToInt32(tbxDaylightSaving.Text);
-            deviceSetting.TCP_Command_Port = Convert.ToUInt32(tbxTCPCommandPort.Text);
-            deviceSetting.TCP_Transfer_Port = Convert.ToUInt32(tbxTCPTransferPort.Text);
+            // Each of these boxes must hold a whole number that fits its field; empty or other
+            // text shows the error and nothing is written.
+            if (!int.TryParse(tbxGMTOffset.Text, out deviceSetting.GMT_Offset))
+            {
+                MessageBox.Show(string.Format("GMT Offset Error {0}", tbxGMTOffset.Text));
+                tbxGMTOffset.Focus();
+                return;
+            }
+            if (!int.TryParse(tbxDaylightSaving.Text, out deviceSetting.Daylight_Saving))
+            {
+                MessageBox.Show(string.Format("Daylight Saving Error {0}", tbxDaylightSaving.Text));
+                tbxDaylightSaving.Focus();
+                return;
+            }
+            if (!uint.TryParse(tbxTCPCommandPort.Text, out deviceSetting.TCP_Command_Port))
+            {
+                MessageBox.Show(string.Format("TCP Command Port Error {0}", tbxTCPCommandPort.Text));
+                tbxTCPCommandPort.Focus();
+                return;
+            }
+            if (!uint.TryParse(tbxTCPTransferPort.Text, out deviceSetting.TCP_Transfer_Port))
+            {
+                MessageBox.Show(string.Format("TCP Transfer Port Error {0}", tbxTCPTransferPort.Text));
+                tbxTCPTransferPort.Focus();
+                return;
+            }
             deviceSetting.NTP_Server = tbxNTPServer.Text;
 
             ddd = RawSerializeEx(deviceSetting);
@@ -452,10 +472,30 @@ namespace EM38Air_Parameters
                 return;
             }
 
-            deviceSetting.GMT_Offset = Convert.ToInt32(tbxGMTOffset.Text);
-            deviceSetting.Daylight_Saving = Convert.ToInt32(tbxDaylightSaving.Text);
-            deviceSetting.TCP_Command_Port = Convert.ToUInt32(tbxTCPCommandPort.Text);
-            deviceSetting.TCP_Transfer_Port = Convert.ToUInt32(tbxTCPTransferPort.Text);
+            if (!int.TryParse(tbxGMTOffset.Text, out deviceSetting.GMT_Offset))
+            {
+                MessageBox.Show(string.Format("GMT Offset Error {0}", tbxGMTOffset.Text));
+                tbxGMTOffset.Focus();
+                return;
+            }
+            if (!int.TryParse(tbxDaylightSaving.Text, out deviceSetting.Daylight_Saving))
+            {
+                MessageBox.Show(string.Format("Daylight Saving Error {0}", tbxDaylightSaving.Text));
+                tbxDaylightSaving.Focus();
+                return;
+            }
+            if (!uint.TryParse(tbxTCPCommandPort.Text, out deviceSetting.TCP_Command_Port))
+            {
+                MessageBox.Show(string.Format("TCP Command Port Error {0}", tbxTCPCommandPort.Text));
+                tbxTCPCommandPort.Focus();
+                return;
+            }
+            if (!uint.TryParse(tbxTCPTransferPort.Text, out deviceSetting.TCP_Transfer_Port))
+            {
+                MessageBox.Show(string.Format("TCP Transfer Port Error {0}", tbxTCPTransferPort.Text));
+                tbxTCPTransferPort.Focus();
+                return;
+            }
             deviceSetting.NTP_Server = tbxNTPServer.Text;
 
             ddd = RawSerializeEx(deviceSetting);
