@@ -40,7 +40,8 @@ namespace Tests
         {
             var form = Started();
             var random = new Random(7);
-            var sizes = new Dictionary<string, int> { { "EMPTY.TXT", 0 }, { "BLOCK.WAV", 4308 }, { "LONG.MP3", 10001 } };
+            // Names keep a second dot and letters outside ASCII whole.
+            var sizes = new Dictionary<string, int> { { "EMPTY.TXT", 0 }, { "BLOCK.2.WAV", 4308 }, { "LONG\u00C9.MP3", 10001 } };
             foreach (var file in sizes)
             {
                 var bytes = new byte[file.Value];
@@ -50,7 +51,9 @@ namespace Tests
             }
             Ui.SetText(form, "tbxUserName", " em38air ");
 
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "btnUpload_Click")));
+            // Another program that has a file open for reading does not stop its upload.
+            using (new FileStream("BLOCK.2.WAV", FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "btnUpload_Click")));
             foreach (string name in sizes.Keys)
                 Assert.Equal(File.ReadAllBytes(name), File.ReadAllBytes(Path.Combine(device.Folder, name)));
             Assert.Equal("Transfer completed successfully!", Ui.Get<ListBox>(form, "lbxProcess").Items.Cast<string>().Last());

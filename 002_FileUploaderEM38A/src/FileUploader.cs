@@ -169,7 +169,7 @@ namespace FileUploader_EM38A
                 {
                     try
                     {
-                        using (FileStream theFile = File.Open(fileName, FileMode.Open))
+                        using (FileStream theFile = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
                             lblAll.Text = string.Format("{0}/{1}", ++CurrentFile, TotalFiles);
                             lblAll.Update();
@@ -181,8 +181,8 @@ namespace FileUploader_EM38A
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
                             // Send Name
-                            strTemp = string.Format("{0}", splitPath[splitPath.Length - 2] + "." + splitPath[splitPath.Length - 1]);
-                            if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), strTemp.Length, SocketFlags.None) != strTemp.Length) throw new InvalidOperationException("Send fileName error");
+                            strTemp = string.Format("{0}", Path.GetFileName(fileName));
+                            if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), System.Text.Encoding.Default.GetByteCount(strTemp), SocketFlags.None) != System.Text.Encoding.Default.GetByteCount(strTemp)) throw new InvalidOperationException("Send fileName error");
                             buff[0] = 0x0A;
                             if (mySocket.Send(buff, 1, SocketFlags.None) != 1) throw new InvalidOperationException(string.Format("Send filename 0x0a error!"));
                             if (WaitAnswer(mySocket, Start_Command) > 0) throw new InvalidOperationException("Device check file Name ACK Error!");
@@ -245,13 +245,13 @@ namespace FileUploader_EM38A
             catch (System.Net.Sockets.SocketException ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             finally
@@ -420,7 +420,7 @@ namespace FileUploader_EM38A
                 {
                     try
                     {
-                        using (FileStream theFile = File.Open(fileName, FileMode.Open))
+                        using (FileStream theFile = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
                             lblAll.Text = string.Format("{0}/{1}", ++CurrentFile, TotalFiles);
                             lblAll.Update();
@@ -432,8 +432,8 @@ namespace FileUploader_EM38A
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
                             // Send Name
-                            strTemp = string.Format("{0}", splitPath[splitPath.Length - 2]);
-                            if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), strTemp.Length, SocketFlags.None) != strTemp.Length) throw new InvalidOperationException("Send fileName error");
+                            strTemp = string.Format("{0}", Path.GetFileNameWithoutExtension(fileName));
+                            if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), System.Text.Encoding.Default.GetByteCount(strTemp), SocketFlags.None) != System.Text.Encoding.Default.GetByteCount(strTemp)) throw new InvalidOperationException("Send fileName error");
                             buff[0] = 0x0A;
                             if (mySocket.Send(buff, 1, SocketFlags.None) != 1) throw new InvalidOperationException(string.Format("Send filename 0x0a error!"));
                             if (WaitAnswer(mySocket, Start_Command) != 0) throw new InvalidOperationException("Device check file Name ACK Error!");
@@ -496,13 +496,13 @@ namespace FileUploader_EM38A
             catch (System.Net.Sockets.SocketException ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             finally
@@ -583,17 +583,18 @@ namespace FileUploader_EM38A
                 buff[0] = 0x0A;
                 if (mySocket.Send(buff, 1, SocketFlags.None) != 1) throw new InvalidOperationException(string.Format("Send function 0x0a error"));
                 if ((retCode = WaitAnswer(mySocket, Start_Command)) != 0) throw new InvalidOperationException(string.Format("Set Function Failed({0})", retCode));
+                mySocket.Close();
             }
             catch (System.Net.Sockets.SocketException ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
                 lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
             }
             finally

@@ -107,7 +107,7 @@ namespace FileUploader_EM38A
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                if (mySocket.Connected == true) mySocket.Close();
+                mySocket.Close();
             }
         }
     }
