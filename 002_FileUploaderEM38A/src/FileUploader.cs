@@ -123,7 +123,6 @@ namespace FileUploader_EM38A
             Socket mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                char[] splitLine = { ':', '\\', '.', '/' };
                 byte[] buff = new byte[8];
                 byte[] buff2 = new byte[4308];
                 int readSize = 0;
@@ -176,7 +175,6 @@ namespace FileUploader_EM38A
                             lblFileName.Text = fileName;
                             lblFileName.Update();
                             Application.DoEvents();
-                            string[] splitPath = fileName.Split(splitLine);
                             lbxProcess.Items.Add(string.Format("Send {0}", fileName));
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
@@ -375,7 +373,6 @@ namespace FileUploader_EM38A
             Socket mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                char[] splitLine = { ':', '\\', '.', '/' };
                 byte[] buff = new byte[8];
                 byte[] buff2 = new byte[4308];
                 int readSize = 0;
@@ -427,7 +424,6 @@ namespace FileUploader_EM38A
                             lblFileName.Text = fileName;
                             lblFileName.Update();
                             Application.DoEvents();
-                            string[] splitPath = fileName.Split(splitLine);
                             lbxProcess.Items.Add(string.Format("Send {0}", fileName));
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
