@@ -177,11 +177,11 @@ namespace EM38Air_Parameters
         {
             _tagDeviceInfo deviceSetting = new _tagDeviceInfo();
             int structsize = Marshal.SizeOf<_tagDeviceInfo>(deviceSetting);
-            byte[] ddd = new byte[structsize];
+            byte[] rawData = new byte[structsize];
             // Deserializing an all-zero buffer gives a record whose byte arrays already exist at
             // length 4, so the indexed writes below have a target; a plain new structure has null
             // arrays.
-            deviceSetting = (_tagDeviceInfo)RawDeserializeEx(ddd, typeof(_tagDeviceInfo));
+            deviceSetting = (_tagDeviceInfo)RawDeserializeEx(rawData, typeof(_tagDeviceInfo));
 
             string[] sp = tbxIP.Text.Split('.');
             // Each address needs four parts that each parse as a byte (0-255); any other text,
@@ -321,7 +321,7 @@ namespace EM38Air_Parameters
             }
             deviceSetting.NTP_Server = tbxNTPServer.Text;
 
-            ddd = RawSerializeEx(deviceSetting);
+            rawData = RawSerializeEx(deviceSetting);
 
             // An open dialog is used as a save dialog: with name validation and the existence
             // check off, a new file name can be typed, while the folder must already exist.
@@ -332,14 +332,13 @@ namespace EM38Air_Parameters
             openFD.FileName = "DEVICE.INI";
             if(openFD.ShowDialog() == DialogResult.OK)
             {
-                string FilePath = Path.GetDirectoryName(openFD.FileName);
                 try
                 {
                     // FileMode.Create replaces any existing file, so an older, longer file leaves
                     // no trailing bytes.
                     using (BinaryWriter writer = new BinaryWriter(File.Open(openFD.FileName, FileMode.Create)))
                     {
-                        writer.Write(ddd, 0, ddd.Length);
+                        writer.Write(rawData, 0, rawData.Length);
                         MessageBox.Show(string.Format("Data save successfully -> {0}", openFD.FileName));
                     }
                 }
@@ -360,9 +359,9 @@ namespace EM38Air_Parameters
             string Temp;
             _tagDeviceInfo deviceSetting = new _tagDeviceInfo();
             int structsize = Marshal.SizeOf<_tagDeviceInfo>(deviceSetting);
-            byte[] ddd = new byte[structsize];
+            byte[] rawData = new byte[structsize];
             // Zeroed buffer supplies the four-byte arrays the address writes below need.
-            deviceSetting = (_tagDeviceInfo)RawDeserializeEx(ddd, typeof(_tagDeviceInfo));
+            deviceSetting = (_tagDeviceInfo)RawDeserializeEx(rawData, typeof(_tagDeviceInfo));
 
             string[] sp = tbxIP.Text.Split('.');
             if (sp.Length == 4 && Array.TrueForAll(sp, part => byte.TryParse(part, out _)))
@@ -498,7 +497,7 @@ namespace EM38Air_Parameters
             }
             deviceSetting.NTP_Server = tbxNTPServer.Text;
 
-            ddd = RawSerializeEx(deviceSetting);
+            rawData = RawSerializeEx(deviceSetting);
             
             // Drive root is cut out as in FillDeviceInfo; with no backslash in the box text the
             // file goes to the working folder.
@@ -510,7 +509,7 @@ namespace EM38Air_Parameters
                 // Overwrites any existing DEVICE.INI on the card without asking.
                 using (BinaryWriter writer = new BinaryWriter(File.Open(Temp, FileMode.Create)))
                 {
-                    writer.Write(ddd, 0, ddd.Length);
+                    writer.Write(rawData, 0, rawData.Length);
                     MessageBox.Show("Data save successfully!");
                 }
             }
