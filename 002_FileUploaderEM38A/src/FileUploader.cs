@@ -126,7 +126,7 @@ namespace FileUploader_EM38A
                 byte[] buff = new byte[8];
                 byte[] buff2 = new byte[4308];
                 int readSize = 0;
-                byte Start_Command = (byte)0x06;
+                byte Start_Command = 0x06;
                 string strTemp;
 
                 // 開始連接設備             
@@ -179,7 +179,7 @@ namespace FileUploader_EM38A
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
                             // Send Name
-                            strTemp = string.Format("{0}", Path.GetFileName(fileName));
+                            strTemp = Path.GetFileName(fileName);
                             if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), System.Text.Encoding.Default.GetByteCount(strTemp), SocketFlags.None) != System.Text.Encoding.Default.GetByteCount(strTemp)) throw new InvalidOperationException("Send fileName error");
                             buff[0] = 0x0A;
                             if (mySocket.Send(buff, 1, SocketFlags.None) != 1) throw new InvalidOperationException(string.Format("Send filename 0x0a error!"));
@@ -376,7 +376,7 @@ namespace FileUploader_EM38A
                 byte[] buff = new byte[8];
                 byte[] buff2 = new byte[4308];
                 int readSize = 0;
-                byte Start_Command = (byte)0x06;
+                byte Start_Command = 0x06;
                 string strTemp;
 
                 // 開始連接設備       
@@ -428,7 +428,7 @@ namespace FileUploader_EM38A
                             lbxProcess.SelectedIndex = lbxProcess.Items.Count - 1;
 
                             // Send Name
-                            strTemp = string.Format("{0}", Path.GetFileNameWithoutExtension(fileName));
+                            strTemp = Path.GetFileNameWithoutExtension(fileName);
                             if (mySocket.Send(System.Text.Encoding.Default.GetBytes(strTemp), System.Text.Encoding.Default.GetByteCount(strTemp), SocketFlags.None) != System.Text.Encoding.Default.GetByteCount(strTemp)) throw new InvalidOperationException("Send fileName error");
                             buff[0] = 0x0A;
                             if (mySocket.Send(buff, 1, SocketFlags.None) != 1) throw new InvalidOperationException(string.Format("Send filename 0x0a error!"));
@@ -548,7 +548,7 @@ namespace FileUploader_EM38A
             try
             {
                 byte[] buff = new byte[8];
-                byte Start_Command = (byte)0x06;
+                byte Start_Command = 0x06;
                 string strTemp;
 
                 // 開始連接設備             

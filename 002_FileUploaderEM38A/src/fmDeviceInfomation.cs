@@ -57,7 +57,7 @@ namespace FileUploader_EM38A
             try
             {
                 byte[] buff = new byte[8];
-                byte Start_Command = (byte)0x06;
+                byte Start_Command = 0x06;
                 string strTemp;
 
                 // 開始連接設備
