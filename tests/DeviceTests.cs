@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The uploader's network jobs against the device's stand-in (stubs/Device).</summary>
+    /// <summary>The uploader's network functions against the device's stand-in (stubs/Device).</summary>
     public class DeviceTests : InTempFolder
     {
         readonly StandIn device;
