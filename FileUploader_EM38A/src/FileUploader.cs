@@ -75,9 +75,7 @@ namespace FileUploader_EM38A
         public string Password2SStar(string password)
         {
             string strTemp = string.Empty;
-            string strSource = password;
-            int strLen = strSource.Length;
-            for (int i = 0; i < strLen; i++)
+            for (int i = 0; i < password.Length; i++)
             {
                 strTemp += "*";
             }
@@ -95,7 +93,7 @@ namespace FileUploader_EM38A
             {
                 ipAddress = IPAddress.Parse(tbxIP.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show("IP Address Illegal! xxx.xxx.xxx.xxx");
                 return;
@@ -105,7 +103,7 @@ namespace FileUploader_EM38A
             {
                 port = Convert.ToInt32(tbxPort.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show(string.Format("TCP Port Illegal! 1~65535"));
                 return;
@@ -345,7 +343,7 @@ namespace FileUploader_EM38A
             {
                 ipAddress = IPAddress.Parse(tbxIP.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show("IP Address Illegal! xxx.xxx.xxx.xxx");
                 return;
@@ -355,7 +353,7 @@ namespace FileUploader_EM38A
             {
                 port = Convert.ToInt32(tbxPort.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show(string.Format("TCP Port Illegal! 1~65535"));
                 return;
@@ -519,7 +517,7 @@ namespace FileUploader_EM38A
             {
                 ipAddress = IPAddress.Parse(tbxIP.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show("IP Address Illegal! xxx.xxx.xxx.xxx");
                 return;
@@ -529,7 +527,7 @@ namespace FileUploader_EM38A
             {
                 port = Convert.ToInt32(tbxPort.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 MessageBox.Show(string.Format("TCP Port Illegal! 1~65535"));
                 return;
