@@ -50,16 +50,16 @@ namespace EM38Air_Parameters
         /// </summary>
         private void FillDeviceInfo(string TargetDriver, int Flag)
         {
-            string Temp;
+            string DeviceIniPath;
             // Keeps everything up to and including the first backslash, so "E:\[CARD]" gives
             // "E:\". With no backslash IndexOf gives -1, the prefix is empty and the file is
             // looked up in the working folder.
-            Temp = TargetDriver.Substring(0, TargetDriver.IndexOf('\\') + 1);
-            Temp = Temp + "DEVICE.INI";
+            DeviceIniPath = TargetDriver.Substring(0, TargetDriver.IndexOf('\\') + 1);
+            DeviceIniPath = DeviceIniPath + "DEVICE.INI";
 
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.Open(Temp, FileMode.Open, FileAccess.Read, FileShare.Read)))
+                using (BinaryReader reader = new BinaryReader(File.Open(DeviceIniPath, FileMode.Open, FileAccess.Read, FileShare.Read)))
                 {
                     // Reads at most one record's worth of bytes; a longer file has its tail
                     // ignored.
@@ -91,9 +91,7 @@ namespace EM38Air_Parameters
 
             foreach (DriveInfo d in DriveInfo.GetDrives())
             {
-                System.IO.DriveType driveType = d.DriveType;
-
-                if (driveType == System.IO.DriveType.Removable)
+                if (d.DriveType == DriveType.Removable)
                 {
                     // Reading VolumeLabel can throw, for example on a card reader with no medium,
                     // so the bare drive name is listed instead.
@@ -356,7 +354,7 @@ namespace EM38Air_Parameters
         /// </summary>
         private void btnSaveToSD_Click(object sender, EventArgs e)
         {
-            string Temp;
+            string DeviceIniPath;
             _tagDeviceInfo deviceSetting = new _tagDeviceInfo();
             int structsize = Marshal.SizeOf<_tagDeviceInfo>(deviceSetting);
             byte[] rawData = new byte[structsize];
@@ -501,13 +499,13 @@ namespace EM38Air_Parameters
             
             // Drive root is cut out as in FillDeviceInfo; with no backslash in the box text the
             // file goes to the working folder.
-            Temp = cbxTargetDisk.Text.Substring(0, cbxTargetDisk.Text.IndexOf('\\') + 1);
-            Temp = Temp + "DEVICE.INI";
+            DeviceIniPath = cbxTargetDisk.Text.Substring(0, cbxTargetDisk.Text.IndexOf('\\') + 1);
+            DeviceIniPath = DeviceIniPath + "DEVICE.INI";
 
             try
             {
                 // Overwrites any existing DEVICE.INI on the card without asking.
-                using (BinaryWriter writer = new BinaryWriter(File.Open(Temp, FileMode.Create)))
+                using (BinaryWriter writer = new BinaryWriter(File.Open(DeviceIniPath, FileMode.Create)))
                 {
                     writer.Write(rawData, 0, rawData.Length);
                     MessageBox.Show("Data save successfully!");
